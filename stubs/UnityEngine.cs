@@ -329,7 +329,6 @@ namespace UnityEngine
 		public Color(float r, float g, float b, float a) { this.r = r; this.g = g; this.b = b; this.a = a; }
 		public static Color white { get { return new Color(1, 1, 1, 1); } }
 		public static Color yellow { get { return new Color(1, 0.92f, 0.016f, 1); } }
-		public override string ToString() { return this.Equals(white) ? "white" : this.Equals(yellow) ? "yellow" : "other"; }
 	}
 
 	public static class Time
@@ -515,7 +514,8 @@ namespace UnityEngine
 
 			public void Step()
 			{
-				if (done = !body.MoveNext())
+				done = !body.MoveNext();
+				if (done)
 					return;
 				WaitForSeconds w = body.Current as WaitForSeconds;
 				until = w == null ? Time.time + Time.deltaTime / 2 : Time.time + w.seconds;

@@ -70,6 +70,14 @@ public class GameTests
 		Assert.True(s == null);
 	}
 
+	static void ShootDownWithSeed(int seed)
+	{
+		Play();
+		GameObject s = AimedSpitfire(200);
+		UnityEngine.Random.InitState(seed);
+		ShootDown(s);
+	}
+
 	[Fact]
 	public void MenuTextsInTheSystemLanguage()
 	{
@@ -198,8 +206,9 @@ public class GameTests
 		Quaternion start = turret.localRotation;
 		Do("drag 100 0", "wait 1");
 		Assert.Equal(start, turret.localRotation);
-		Do("wait 7", "drag 100 0", "wait 1", "release");
+		Do("wait 7", "drag 100 0", "wait 1");
 		Assert.NotEqual(start, turret.localRotation);
+		Do("click menuButton");
 		Quaternion turned = turret.localRotation;
 		Do("wait 1");
 		Assert.Equal(turned, turret.localRotation);
@@ -243,6 +252,8 @@ public class GameTests
 		Assert.Contains((int)Math.Round(s.transform.position.y), new int[] { 30, 40, 50, 60, 70, 80, 100 });
 		Do("wait 11");
 		Assert.Equal(2, GameObject.FindGameObjectsWithTag("Spitfire").Length);
+		Do("wait 10.6");
+		Assert.Equal(3, GameObject.FindGameObjectsWithTag("Spitfire").Length);
 		float z = 0;
 		for (int i = 0; i < 2000 && s != null; i++)
 		{
@@ -258,20 +269,20 @@ public class GameTests
 		Play();
 		HashSet<GameObject> seen = new HashSet<GameObject>();
 		List<float> heights = new List<float>(), targets = new List<float>();
-		for (int i = 0; i < 1200; i++)
+		for (int i = 0; i < 4000 && Game().silos.Count > 0; i++)
 		{
 			Do("wait 0.034");
 			foreach (GameObject s in GameObject.FindGameObjectsWithTag("Spitfire"))
-				if (seen.Add(s) && Game().silos.Count > 1)
+				if (seen.Add(s))
 				{
 					Vector3 p = s.transform.position, d = s.transform.rotation * Vector3.down;
 					heights.Add(p.y);
-					targets.Add(p.x + d.x / d.z * (250 - p.z));
+					targets.Add(Game().silos.Count > 1 ? p.x + d.x / d.z * (250 - p.z) : float.NaN);
 				}
 		}
-		Assert.True(heights.Count >= 3);
+		Assert.True(heights.Count >= 5);
 		for (int i = 1; i < heights.Count; i++)
-			Assert.True(heights[i] != heights[i - 1] && Math.Abs(targets[i] - targets[i - 1]) > 40);
+			Assert.True(heights[i] != heights[i - 1] && (float.IsNaN(targets[i]) || Math.Abs(targets[i] - targets[i - 1]) > 40));
 	}
 
 	[Fact]
@@ -290,10 +301,7 @@ public class GameTests
 	[Fact]
 	public void BurstingSpitfireThrowsDebrisThatHitsTheGround()
 	{
-		Play();
-		GameObject s = AimedSpitfire(200);
-		UnityEngine.Random.InitState(2);
-		ShootDown(s);
+		ShootDownWithSeed(2);
 		Transform part = Find<Transform>("spitfireDebris(Clone)").FindChild("part0");
 		Do("wait 0.1");
 		Vector3 v = part.GetComponent<Rigidbody>().velocity;
@@ -306,10 +314,7 @@ public class GameTests
 	[Fact]
 	public void FallingSpitfireLeavesAWreckWhoseRotorSlows()
 	{
-		Play();
-		GameObject s = AimedSpitfire(200);
-		UnityEngine.Random.InitState(1);
-		ShootDown(s);
+		ShootDownWithSeed(1);
 		Assert.True(Shown("spitfireGoingDown(Clone)"));
 		for (int i = 0; i < 300 && !Shown("spitfireWreck(Clone)"); i++)
 			Do("wait 0.034");
@@ -389,10 +394,10 @@ public class GameTests
 	public void MenuButtonDuringPlayFadesThenLoadsTheMenu()
 	{
 		Play();
-		Do("click menuButton");
+		Do("wait 3", "click menuButton");
 		Assert.Equal(1, Find<Image>("screen").alpha);
 		Assert.False(Shown("fireButton") || Shown("Joystick") || Shown("menuButton"));
-		Assert.True(GameObject.FindGameObjectsWithTag("Spitfire").Length == 0 || GameObject.FindGameObjectsWithTag("Spitfire")[0].GetComponent<Plane>().quieten);
+		Assert.True(GameObject.FindGameObjectsWithTag("Spitfire")[0].GetComponent<Plane>().quieten);
 		Do("wait 1.9");
 		Assert.Equal(1, Application.loadedLevel);
 		Assert.Contains("interstitial", Do("wait 0.1"));
