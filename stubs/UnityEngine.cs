@@ -155,7 +155,7 @@ namespace UnityEngine
 		}
 	}
 
-	public enum Space { World, Self }
+	public enum Space { Self }
 	public enum TextAnchor { UpperLeft, MiddleCenter }
 
 	public class Transform : Component
@@ -202,16 +202,9 @@ namespace UnityEngine
 			return null;
 		}
 
-		public void Rotate(Vector3 eulers) { Rotate(eulers.x, eulers.y, eulers.z, Space.Self); }
-		public void Rotate(float x, float y, float z) { Rotate(x, y, z, Space.Self); }
-
-		public void Rotate(float x, float y, float z, Space space)
-		{
-			if (space == Space.Self)
-				localRotation = localRotation * Quaternion.Euler(x, y, z);
-			else
-				rotation = Quaternion.Euler(x, y, z) * rotation;
-		}
+		public void Rotate(Vector3 eulers) { Rotate(eulers.x, eulers.y, eulers.z); }
+		public void Rotate(float x, float y, float z) { localRotation = localRotation * Quaternion.Euler(x, y, z); }
+		public void Rotate(float x, float y, float z, Space relativeTo) { Rotate(x, y, z); }
 
 		public void Translate(Vector3 translation) { position += rotation * translation; }
 		public void LookAt(Vector3 target) { rotation = Quaternion.LookRotation(target - position); }
