@@ -27,8 +27,8 @@ public class Menu:MonoBehaviour
 	private GameObject soldiers;
 	private Transform turretBase;
 	private Transform rotaters;
-	private Transform truckTransform;
-	private Transform soldiersTransform;
+	private Transform truckSpawn;
+	private Transform soldiersSpawn;
 	public int fontsize;
 	public Sprite ticked;
 	public Sprite unticked;
@@ -53,7 +53,7 @@ public class Menu:MonoBehaviour
 	
 	void setTexts()
 	{
-		string[, ] stuff = new string[, ] {
+		string[, ] buttonTexts = new string[, ] {
 			{"Play","playButton"},
 			{"Audio","audioButton"}
 		};
@@ -64,10 +64,10 @@ public class Menu:MonoBehaviour
 			f = thai;
 		}
 
-		for(int i = 0;i<stuff.GetLength(0);i++)
+		for(int i = 0;i<buttonTexts.GetLength(0);i++)
 		{
-			string txt = LanguageHelper.GetTextValue(stuff[i,0]);
-			GameObject go = GameObject.Find(stuff[i,1]);
+			string txt = LanguageHelper.GetTextValue(buttonTexts[i,0]);
+			GameObject go = GameObject.Find(buttonTexts[i,1]);
 
 			
 			bool useOtherFont = false;
@@ -175,7 +175,7 @@ public class Menu:MonoBehaviour
 		Input.gyro.enabled = true;
 		
 		fontsize = Screen.height/10;
-		int key = (int)(fontsize*0.5f);
+		int margin = (int)(fontsize*0.5f);
 		
 		playButton = GameObject.Find("playButton").GetComponent<RectTransform>();
 		playButton.GetComponent<Text>().fontSize = (int)(fontsize*1.8f);
@@ -195,11 +195,11 @@ public class Menu:MonoBehaviour
 
 		trophy = GameObject.Find("trophy").GetComponent<RectTransform>();
 		trophy.sizeDelta = new Vector2(trophysize,trophysize);
-		trophy.anchoredPosition = new Vector2(key,-key);
+		trophy.anchoredPosition = new Vector2(margin,-margin);
 
 		plane = GameObject.Find("plane").GetComponent<RectTransform>();
 		plane.sizeDelta = trophy.sizeDelta * 0.33f;
-		plane.anchoredPosition = new Vector2(trophy.anchoredPosition.x + key*1.6f, trophy.anchoredPosition.y - key*1.2f);
+		plane.anchoredPosition = new Vector2(trophy.anchoredPosition.x + margin*1.6f, trophy.anchoredPosition.y - margin*1.2f);
 
 		highscore = GameObject.Find("highscore").GetComponent<RectTransform>();
 		highscore.GetComponent<Text>().fontSize = (int)(trophysize*0.31f);
@@ -227,8 +227,8 @@ public class Menu:MonoBehaviour
 			iTween.FadeFrom(go, iTween.Hash("alpha", 0, "delay", 1f, "time", 1f, "easetype", iTween.EaseType.linear));
 		}
 		
-		truckTransform = GameObject.Find("SpawnTruck").transform;
-		soldiersTransform = GameObject.Find("SpawnSoldiers").transform;
+		truckSpawn = GameObject.Find("SpawnTruck").transform;
+		soldiersSpawn = GameObject.Find("SpawnSoldiers").transform;
 		truck = GameObject.Find("truck");
 		soldiers = GameObject.Find("soldiers");
 		turretBase = GameObject.Find("turretbase").transform;
@@ -246,8 +246,8 @@ public class Menu:MonoBehaviour
 		yield return new WaitForSeconds(15);
 		Destroy(truck);
 		Destroy(soldiers);
-		truck = Instantiate(truckPrefab, truckTransform.position, truckTransform.rotation) as GameObject;
-		soldiers = Instantiate(soldiersPrefab, soldiersTransform.position, soldiersTransform.rotation) as GameObject;
+		truck = Instantiate(truckPrefab, truckSpawn.position, truckSpawn.rotation) as GameObject;
+		soldiers = Instantiate(soldiersPrefab, soldiersSpawn.position, soldiersSpawn.rotation) as GameObject;
 		StartCoroutine(DoSpawning());
 	}
 	

@@ -15,7 +15,7 @@ public class Game : MonoBehaviour {
 	
 	int[] heights = new int[] {30,40,50,60,70,80,100};
 	Vector3 fullRect;
-	GameObject guiCam;
+	GameObject joystick;
 	Transform reticle;
 	bool sceneEnded;
 	int planeHitCount =0;
@@ -113,7 +113,7 @@ public class Game : MonoBehaviour {
 	IEnumerator GoMenu()
 	{
 		screen.GetComponent<Image>().CrossFadeAlpha(1,2,false);
-		guiCam.SetActive(false);
+		joystick.SetActive(false);
 		fireButton.gameObject.SetActive(false);
 		planesHit.gameObject.SetActive(false);
 		planeicon.gameObject.SetActive(false);
@@ -158,17 +158,17 @@ public class Game : MonoBehaviour {
 		StartCoroutine(DoIntro());
 		
 		fullRect = new Vector3(2,2,0);
-		guiCam = GameObject.Find("Joystick");
+		joystick = GameObject.Find("Joystick");
 		float jsSize = Screen.height*0.5f;
-		guiCam.GetComponent<RectTransform>().sizeDelta = new Vector2(jsSize,jsSize);
-		guiCam.GetComponent<RectTransform>().anchoredPosition = Vector2.zero;
-		guiCam.transform.FindChild("JoystickBase").GetComponent<RectTransform>().sizeDelta = new Vector2(jsSize*0.4f,jsSize*0.4f);
-		guiCam.transform.FindChild("JoystickBase").GetComponent<RectTransform>().anchoredPosition = new Vector2(jsSize*-0.15f,jsSize*-0.05f);
-		guiCam.transform.FindChild("Stick").GetComponent<RectTransform>().sizeDelta = guiCam.transform.FindChild("JoystickBase").GetComponent<RectTransform>().sizeDelta*0.6f;
-		guiCam.transform.FindChild("Stick").GetComponent<RectTransform>().anchoredPosition = new Vector2(jsSize*-0.15f,jsSize*-0.05f);
+		joystick.GetComponent<RectTransform>().sizeDelta = new Vector2(jsSize,jsSize);
+		joystick.GetComponent<RectTransform>().anchoredPosition = Vector2.zero;
+		joystick.transform.FindChild("JoystickBase").GetComponent<RectTransform>().sizeDelta = new Vector2(jsSize*0.4f,jsSize*0.4f);
+		joystick.transform.FindChild("JoystickBase").GetComponent<RectTransform>().anchoredPosition = new Vector2(jsSize*-0.15f,jsSize*-0.05f);
+		joystick.transform.FindChild("Stick").GetComponent<RectTransform>().sizeDelta = joystick.transform.FindChild("JoystickBase").GetComponent<RectTransform>().sizeDelta*0.6f;
+		joystick.transform.FindChild("Stick").GetComponent<RectTransform>().anchoredPosition = new Vector2(jsSize*-0.15f,jsSize*-0.05f);
 		
-		guiCam.GetComponent<SimpleJoystick>().Awake();
-		guiCam.SetActive(false);
+		joystick.GetComponent<SimpleJoystick>().Awake();
+		joystick.SetActive(false);
 		reticle = GameObject.Find("Reticle").transform;
 		reticle.transform.localScale = Vector3.zero;
 		screen = GameObject.Find("screen").GetComponent<RectTransform>();
@@ -221,7 +221,7 @@ public class Game : MonoBehaviour {
 		isPlaying=true;
 		Destroy(GameObject.Find("truck"));
 		Destroy(GameObject.Find("soldiers"));
-		guiCam.SetActive(true);
+		joystick.SetActive(true);
 		fireButton.gameObject.SetActive(true);
 		sceneEnded = true;
 		planesHit.gameObject.SetActive(true);
@@ -251,7 +251,7 @@ public class Game : MonoBehaviour {
 		isPlaying=false;
 		gameFinished = true;
 		
-		guiCam.SetActive(false);
+		joystick.SetActive(false);
 		fireButton.gameObject.SetActive(false);
 		planesHit.GetComponent<Text>().CrossFadeAlpha(0,1,false);
 		planeicon.GetComponent<Image>().CrossFadeAlpha(0,1,false);
