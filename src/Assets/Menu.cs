@@ -127,7 +127,7 @@ public class Menu:MonoBehaviour
 		else
 		{
 			audioButton.GetComponent<Text>().color = Color.yellow;
-			audioTick.GetComponent<UnityEngine.UI.Image>().color = Color.yellow;
+			audioTick.GetComponent<Image>().color = Color.yellow;
 		}
 	}
 
@@ -143,7 +143,7 @@ public class Menu:MonoBehaviour
 		else
 		{
 			audioButton.GetComponent<Text>().color = Color.white;
-			audioTick.GetComponent<UnityEngine.UI.Image>().color = Color.white;
+			audioTick.GetComponent<Image>().color = Color.white;
 			PlayerPrefs.SetInt("AudioOn", (PlayerPrefs.GetInt("AudioOn") == 1 ? 0 : 1));
 			SetAudio();
 		}
@@ -153,12 +153,12 @@ public class Menu:MonoBehaviour
 	{
 		if(PlayerPrefs.GetInt("AudioOn") == 1)
 		{
-			audioTick.GetComponent<UnityEngine.UI.Image>().sprite = ticked;
+			audioTick.GetComponent<Image>().sprite = ticked;
 			AudioListener.volume = 1f;
 		}
 		else
 		{
-			audioTick.GetComponent<UnityEngine.UI.Image>().sprite = unticked;
+			audioTick.GetComponent<Image>().sprite = unticked;
 			AudioListener.volume = 0f;
 		}
 	}

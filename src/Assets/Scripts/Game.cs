@@ -52,7 +52,7 @@ public class Game : MonoBehaviour {
 		
 		for (int i = 0; i < 2; i++)
 		{
-			string val = LanguageHelper.GetTextValue(((string)setTo[i,0]));
+			string val = LanguageHelper.GetTextValue((string)setTo[i,0]);
 			GameObject t = (GameObject)setTo[i,1];
 			
 			bool useElse = false;
@@ -170,7 +170,7 @@ public class Game : MonoBehaviour {
 		joystick.GetComponent<SimpleJoystick>().Awake();
 		joystick.SetActive(false);
 		reticle = GameObject.Find("Reticle").transform;
-		reticle.transform.localScale = Vector3.zero;
+		reticle.localScale = Vector3.zero;
 		screen = GameObject.Find("screen").GetComponent<RectTransform>();
 		screen.sizeDelta = new Vector2(Screen.width,Screen.height);
 		screen.anchoredPosition = new Vector2(0,0);

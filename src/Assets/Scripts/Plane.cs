@@ -60,7 +60,7 @@ public class Plane : MonoBehaviour {
 						shaker.maxScale = 1f * factor;
 						shaker.doRandomShake();
 					}
-					Destroy(Instantiate(destroyedWhole, transform.position, transform.rotation) as GameObject, 10f);
+					Destroy(Instantiate(destroyedWhole, transform.position, transform.rotation), 10f);
 				}
 				else
 				{

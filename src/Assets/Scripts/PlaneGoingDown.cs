@@ -32,7 +32,7 @@ public class PlaneGoingDown : MonoBehaviour {
 			impactGround = true;
 			ParticleSystem part = (Instantiate(dirtImpact, new Vector3(transform.position.x, 0, transform.position.z), Quaternion.LookRotation(Vector3.up)) as GameObject).GetComponent<ParticleSystem>();
 			part.startSize = 20f;
-			Destroy(Instantiate(destroyed, transform.position, transform.rotation) as GameObject, 10f);
+			Destroy(Instantiate(destroyed, transform.position, transform.rotation), 10f);
 			float camDistance = Vector3.Distance(camPos, transform.position);
 			if(camDistance < 100)
 			{

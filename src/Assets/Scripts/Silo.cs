@@ -25,7 +25,7 @@ public class Silo : MonoBehaviour {
 			{
 			if(bombingPlane != null && bombingPlane.GetComponent<Plane>().bombCounter>0)
 				{
-					GameObject a = Instantiate(bomb, bomber.position, bomber.rotation) as GameObject;
+					Instantiate(bomb, bomber.position, bomber.rotation);
 					bombingPlane.GetComponent<Plane>().bombCounter--;
 				}
 				bombCounter--;
