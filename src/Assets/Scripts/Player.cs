@@ -48,7 +48,7 @@ public class Player : MonoBehaviour {
 		for(int i=0;i<4;i++)
 		{
 			bulletDirection[i] = GameObject.Find("bulletDirection"+ (i+1)).transform;
-			muzzleFlashes[i] = bulletDirection[i].FindChild("muzzleflash").transform;
+			muzzleFlashes[i] = bulletDirection[i].FindChild("muzzleflash");
 			muzzleFlashes[i].gameObject.SetActive(false);
 		}
 		
@@ -58,9 +58,9 @@ public class Player : MonoBehaviour {
 		shot = a[0];
 	}
 
-	public void ShootPressed(bool b)
+	public void ShootPressed(bool pressed)
 	{
-		fired = b;
+		fired = pressed;
 	}
 
 	void Update()
@@ -96,11 +96,8 @@ public class Player : MonoBehaviour {
 			}
 		}
 
-		bool dec = false;
-
 		if(fired)
 		{
-			dec = true;
 			bulletTimer+=Time.deltaTime;
 			if(bulletTimer>0.11f)
 			{
@@ -109,27 +106,26 @@ public class Player : MonoBehaviour {
 					bulletchains[i].Fire();
 				}
 				bulletTimer = 0;
-				float r = 500;
+				float range = 500;
 				RaycastHit hit;
 	
 				if(Physics.Raycast(mainCamera.position,reticle.position - mainCamera.position,out hit,1000, shootable))
 				{
-					r = hit.distance;
+					range = hit.distance;
 					hit.collider.GetComponent<Plane>().GotHit(hit.collider.name);
 					Instantiate(metalImpact,hit.point,Quaternion.LookRotation(hit.normal));	
 				}
 				for(int i=0;i<4;i++)
 				{
-					float r3 = Random.Range(1f,360f);
-					muzzleFlashes[i].localEulerAngles = new Vector3(0,0,r3);
-					float r2 = Random.Range(14,24);
-					muzzleFlashes[i].localScale = new Vector3(r2,r2,0);
+					muzzleFlashes[i].localEulerAngles = new Vector3(0,0,Random.Range(1f,360f));
+					float flashSize = Random.Range(14,24);
+					muzzleFlashes[i].localScale = new Vector3(flashSize,flashSize,0);
 					muzzleFlashes[i].gameObject.SetActive(true);
 					Vector3 ahead =  mainCamera.position + (reticle.position - mainCamera.position) * 1000;
 					if(i<2)
 					{
 						GameObject b = Instantiate(bullet,bulletDirection[i].position,bulletDirection[i].rotation)as GameObject;
-						b.GetComponent<Bullet>().distance = r;
+						b.GetComponent<Bullet>().distance = range;
 						b.transform.LookAt( ahead);
 					}
 				}
@@ -141,12 +137,6 @@ public class Player : MonoBehaviour {
 				StartCoroutine(FlashOff());
 				GetComponent<AudioSource>().PlayOneShot(shot.clip);
 			}
-		}
-
-		float rec = 1;
-		if(dec)
-		{
-			rec = 0.1f;
 		}
 	}
 
