@@ -144,10 +144,10 @@ public class Game : MonoBehaviour {
 		menuButton.sizeDelta = new Vector2(Screen.height*0.3f,Screen.height*0.075f);
 		menuButton.anchoredPosition = new Vector2(Screen.height*-0.01f,0);
 		menuButton.gameObject.SetActive(false);
-		float b =  Screen.height/5;
+		float fireButtonSize =  Screen.height/5;
 		fireButton = GameObject.Find("fireButton").GetComponent<RectTransform>();
-		fireButton.sizeDelta = new Vector2(b,b);
-		fireButton.anchoredPosition = new Vector2(b*-0.3f,b*0.6f);
+		fireButton.sizeDelta = new Vector2(fireButtonSize,fireButtonSize);
+		fireButton.anchoredPosition = new Vector2(fireButtonSize*-0.3f,fireButtonSize*0.6f);
 		fireButton.gameObject.SetActive(false);
 		AudioSource[] auds = GetComponents<AudioSource>();
 		ambient = auds[0];
